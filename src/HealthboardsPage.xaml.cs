@@ -1,0 +1,95 @@
+using System;
+using Xamarin.Forms;
+using System.Threading.Tasks;
+
+using OptometryGuidelines.Models;
+
+namespace OptometryGuidelines
+{
+	public partial class HealthboardsPage : ContentPage
+	{
+		WebView webView;
+		string content = "";
+		public HealthboardsPage ()
+		{
+			InitializeComponent ();
+			Title = "Healthboards";
+
+			GASCall.Track_App_Page("Healthboards");
+		}
+
+
+		protected override void OnAppearing() 
+		{	
+			base.OnAppearing();
+
+			// The subscription runs again every time the page appears, not once per page instance.
+			MessagingCenter.Subscribe<App> (Xamarin.Forms.Application.Current, "ChangeFontSize", (sender)=>{
+				if (App.fontSize == "larger")
+				{
+					populateWebview("largerStyles.css");
+				}
+				else if (App.fontSize == "largest")
+				{
+					populateWebview("largestStyles.css");
+				}
+				else 
+				{
+					populateWebview("styles.css");
+				}	
+			});
+
+
+			try {
+				// Reading Result blocks until the query finishes; any failure leaves content as an
+				// empty string.
+				Task<InformationPages> dbContent = App.Database.GetInformationPagesAsync ();
+				this.content = dbContent.Result.Healthboards;
+			} catch (Exception e) {
+				// PASS
+			}
+
+			string fontSizeStyles = "";
+			if (App.fontSize == "larger")
+			{
+				fontSizeStyles = "largerStyles.css";
+			}
+			else if (App.fontSize == "largest")
+			{
+				fontSizeStyles = "largestStyles.css";
+			}
+			else 
+			{
+				fontSizeStyles = "styles.css";
+			}
+
+			// A new WebView is built on every appearance, so the font-size handler updates the
+			// newest one.
+			webView = new WebView()
+			{
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+			};
+
+			populateWebview (fontSizeStyles);
+				
+			this.Content = webView;
+		}
+
+		void populateWebview(string stylesheet)
+		{
+			this.webView.Source = new HtmlWebViewSource()
+			{
+
+				Html = "<!doctype html><html lang=\"en\">" 
+					+ "<head><meta charset=\"utf-8\"><meta name=\"format-detection\" content=\"telephone=no\" /><link rel=\"stylesheet\" href=\""
+					+ stylesheet
+					+ "\"></head>" 
+					+ "<body><img alt=\"healthboards map\" src=\"NHS_Map.png\" />" 
+					+ this.content + "</body></html>",
+				BaseUrl = DependencyService.Get<IBaseUrl> ().Get()
+			};
+		}
+			
+	}
+}
