@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using Xamarin.Forms;
 using SQLite;
 
@@ -12,13 +13,18 @@ namespace OptometryGuidelines
 		/// from anywhere.
 		/// </summary>
 		public static MasterDetailPage MasterDetailPage;
+		public static CustomNavigationPage guidelinesNav;
 
 		private static OptometryDatabase database;
 		/// <summary>
 		/// Read by pages as "larger", "largest" or anything else, which falls back to the regular
 		/// stylesheet.
 		/// </summary>
-		public static string fontSize;
+		public static string fontSize = "normal";
+		/// <summary>
+		/// Kept as a string, not a bool.
+		/// </summary>
+		public static string darkmode = "false";
 
 		public App ()
 		{
@@ -35,6 +41,9 @@ namespace OptometryGuidelines
 				Master = menuPage,
 				Detail = nav
 			};
+
+			// Set the display behaviour of the menu links
+			MasterDetailPage.MasterBehavior = MasterBehavior.Popover;
 
 			MainPage = MasterDetailPage;
 
@@ -60,17 +69,26 @@ namespace OptometryGuidelines
 		protected override void OnStart ()
 		{
 			// Handle when your app starts
+			Debug.WriteLine("//=======================================================");
+			Debug.WriteLine("// On App start");
+			Debug.WriteLine("//=======================================================");
 			SyncDatabase.UpdateDatabase ();
 		}
 
 		protected override void OnSleep ()
 		{
 			// Handle when your app sleeps
+			Debug.WriteLine("//=======================================================");
+			Debug.WriteLine("// On App sleep");
+			Debug.WriteLine("//=======================================================");
 		}
 
 		protected override void OnResume ()
 		{
 			// Handle when your app resumes
+			Debug.WriteLine("//=======================================================");
+			Debug.WriteLine("// On App resume");
+			Debug.WriteLine("//=======================================================");
 		}
 	}
 }

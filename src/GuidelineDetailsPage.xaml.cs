@@ -1,10 +1,10 @@
 using System;
 using Xamarin.Forms;
 
-using OptometryGuidelines.Models;
-
 namespace OptometryGuidelines
 {
+	using Models;
+
 	public partial class GuidelineDetailsPage : ContentPage
 	{
 		string lastUpdateDate;

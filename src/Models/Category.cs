@@ -1,6 +1,5 @@
 using OptometryGuidelines.DTOs;
 using SQLite;
-using Xamarin.Forms.Internals;
 
 namespace OptometryGuidelines.Models
 {

@@ -1,5 +1,4 @@
 using SQLite;
-using Xamarin.Forms.Internals;
 
 namespace OptometryGuidelines.Models
 {
