@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using OptometryGuidelines.Models;
 using Xunit;
 
@@ -23,17 +24,17 @@ namespace OptometryGuidelines.Tests
 		}
 
 		[Fact]
-		public void SearchFindsTheKeywordInNameOrContentOnly ()
+		public async Task SearchFindsTheKeywordInNameOrContentOnly ()
 		{
-			Assert.Equal (new[] { "Keratitis" }, database.SearchConditionsAsync ("kerat").Result.Select (c => c.Name));
-			Assert.Equal (new[] { "Blepharitis" }, database.SearchConditionsAsync ("hygiene").Result.Select (c => c.Name));
-			Assert.Empty (database.SearchConditionsAsync ("glaucoma").Result);
+			Assert.Equal (new[] { "Keratitis" }, (await database.SearchConditionsAsync ("kerat")).Select (c => c.Name));
+			Assert.Equal (new[] { "Blepharitis" }, (await database.SearchConditionsAsync ("hygiene")).Select (c => c.Name));
+			Assert.Empty (await database.SearchConditionsAsync ("glaucoma"));
 		}
 
 		[Fact]
-		public void ConditionsOfOneCategoryAreListedByName ()
+		public async Task ConditionsOfOneCategoryAreListedByName ()
 		{
-			Assert.Equal (new[] { "Blepharitis", "Stye" }, database.GetConditionsAsync (eyelids).Result.Select (c => c.Name));
+			Assert.Equal (new[] { "Blepharitis", "Stye" }, (await database.GetConditionsAsync (eyelids)).Select (c => c.Name));
 		}
 	}
 }
