@@ -9,8 +9,8 @@ namespace OptometryGuidelines
 {
     public class ApiClient
     {
-        //Base address of the api
-        private string baseAddress = "https://guidelines-api.example/Umbraco/Api/";
+        //Base address of the api, unless OPTOMETRY_API_URL names another
+        private string baseAddress = Environment.GetEnvironmentVariable("OPTOMETRY_API_URL") ?? "https://guidelines-api.example/Umbraco/Api/";
 
 		public ApiClient(){}
 

@@ -10,7 +10,7 @@ using Xunit;
 namespace OptometryGuidelines.Tests
 {
 	/// <summary>
-	/// Starts the app as the desktop start does, on a database of the tests' own, and reads what it shows.
+	/// Starts the app as the desktop start does, on a database of the tests' own, and works what it shows.
 	/// </summary>
 	public static class Shown
 	{
@@ -19,9 +19,15 @@ namespace OptometryGuidelines.Tests
 			Environment.SetEnvironmentVariable ("XDG_DATA_HOME", Path.Combine (Path.GetTempPath (), Path.GetRandomFileName ()));
 		}
 
+		/// <summary>
+		/// Starts the app against the guidelines API stand-in and waits until the sync has stored all its conditions.
+		/// </summary>
 		public static App Start ()
 		{
-			return Program.Start ();
+			Environment.SetEnvironmentVariable ("OPTOMETRY_API_URL", GuidelinesApi.Url);
+			var app = Program.Start ();
+			Until (() => App.Database.SearchConditionsAsync ("").Result.Count == 4 && App.Database.GetInformationPagesAsync ().Result != null);
+			return app;
 		}
 
 		public static Page Detail => ((NavigationPage)App.MasterDetailPage.Detail).CurrentPage;
