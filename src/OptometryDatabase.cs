@@ -73,8 +73,10 @@ namespace OptometryGuidelines
         {
 			lock (database)
 			{
-				// Not awaited inside the lock, so the lock only guards starting the insert.
-				return database.InsertAsync(item);
+				// Finished inside the lock, so a category insert never reads this row's Id as its own.
+				var insert = database.InsertAsync(item);
+				insert.Wait();
+				return insert;
 			}
         }
 

@@ -38,8 +38,6 @@ namespace OptometryGuidelines
                                 CategoryId = latestId
                             };
 
-                            // Not awaited, so conditions may still be inserting after this method
-                            // returns.
                             App.Database.SaveConditionAsync(c);
 						}
 					}
