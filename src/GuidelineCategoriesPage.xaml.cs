@@ -101,7 +101,7 @@ namespace OptometryGuidelines
 
 			// Toggling HasUnevenRows makes the list measure its rows again after the text size
 			// changes. The subscription is repeated on each appearance.
-			MessagingCenter.Subscribe<App, string>(Xamarin.Forms.Application.Current, "ChangeFontSize", (sender, fontSize)=>{
+			MessagingCenter.Subscribe<App>(Xamarin.Forms.Application.Current, "ChangeFontSize", (sender)=>{
 				listView.HasUnevenRows = false;
 				listView.HasUnevenRows = true;
 			});

@@ -86,9 +86,7 @@ namespace OptometryGuidelines
             GASCall.Track_App_Page(category.Name);
 			Content = listView;
 
-            // Subscribes with a string argument, while MenuPage sends without one, so the two
-            // signatures must agree for this handler to fire.
-            MessagingCenter.Subscribe<App, string>((App)Application.Current, "ChangeFontSize", (App sender, string fontSize) =>
+            MessagingCenter.Subscribe<App>((App)Application.Current, "ChangeFontSize", (App sender) =>
             {
                 // Toggling forces the list to remeasure rows after the label style changes.
                 listView.HasUnevenRows = false; 

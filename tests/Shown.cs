@@ -20,13 +20,13 @@ namespace OptometryGuidelines.Tests
 		}
 
 		/// <summary>
-		/// Starts the app against the guidelines API stand-in and waits until the sync has stored all its conditions.
+		/// Starts the app against the guidelines API stand-in and waits until the sync has stored the information pages.
 		/// </summary>
 		public static App Start ()
 		{
 			Environment.SetEnvironmentVariable ("OPTOMETRY_API_URL", GuidelinesApi.Url);
 			var app = Program.Start ();
-			Until (() => App.Database.SearchConditionsAsync ("").Result.Count == 4 && App.Database.GetInformationPagesAsync ().Result != null);
+			Until (() => App.Database.GetInformationPagesAsync ().Result != null);
 			return app;
 		}
 
@@ -40,6 +40,27 @@ namespace OptometryGuidelines.Tests
 		public static void ClickLink (string text)
 		{
 			Click (Program.MenuLinks ().Single (link => link.Text == text));
+		}
+
+		/// <summary>
+		/// Waits for the list that the page shown builds when it appears.
+		/// </summary>
+		public static ListView List ()
+		{
+			Until (() => Detail.GetType () != typeof (ForewordPage) && ((ContentPage)Detail).Content is ListView);
+			return (ListView)((ContentPage)Detail).Content;
+		}
+
+		public static void Tap (ListView list, int index)
+		{
+			var page = Detail;
+			list.NotifyRowTapped (index, null);
+			Until (() => Detail != page);
+		}
+
+		public static string Html (Page page)
+		{
+			return ((HtmlWebViewSource)((WebView)((ContentPage)page).Content).Source).Html;
 		}
 
 		public static void Until (Func<bool> condition)
