@@ -10,7 +10,7 @@ using Xunit;
 namespace OptometryGuidelines.Tests
 {
 	/// <summary>
-	/// Starts the app as the desktop start does, on a database of the tests' own, and works what it shows.
+	/// Starts the app as the desktop start does, on a database of the tests' own, and acts on what it shows.
 	/// </summary>
 	public static class Shown
 	{
@@ -47,7 +47,7 @@ namespace OptometryGuidelines.Tests
 		/// </summary>
 		public static ListView List ()
 		{
-			Until (() => Detail.GetType () != typeof (ForewordPage) && ((ContentPage)Detail).Content is ListView);
+			Until (() => ((ContentPage)Detail).Content is ListView);
 			return (ListView)((ContentPage)Detail).Content;
 		}
 
