@@ -34,11 +34,10 @@ namespace OptometryGuidelines.Tests
 
 			Shown.Tap (conditions, 1);
 
-			var html = Shown.Html (Shown.Detail);
-			Assert.Contains ("<b>Last updated: </b>10:30 14/05/2024</p><p>Advise lid hygiene twice daily with warm compresses.</p>", html);
-			Assert.Contains ("href=\"styles.css\"", html);
-			var baseUrl = ((HtmlWebViewSource)((WebView)((ContentPage)Shown.Detail).Content).Source).BaseUrl;
-			Assert.True (File.Exists (new System.Uri (baseUrl + "styles.css").LocalPath));
+			var source = Shown.Source (Shown.Detail);
+			Assert.Contains ("<b>Last updated: </b>10:30 14/05/2024</p><p>Advise lid hygiene twice daily with warm compresses.</p>", source.Html);
+			Assert.Contains ("href=\"styles.css\"", source.Html);
+			Assert.True (File.Exists (new System.Uri (source.BaseUrl + "styles.css").LocalPath));
 		}
 
 		[Fact]
@@ -68,11 +67,11 @@ namespace OptometryGuidelines.Tests
 			Shown.Start ();
 
 			Shown.ClickLink ("INTRODUCTION");
-			Assert.Contains ("<body><p>These guidelines support community eye care by optometrists.</p></body>", Shown.Html (Shown.Detail));
+			Assert.Contains ("<body><p>These guidelines support community eye care by optometrists.</p></body>", Shown.Source (Shown.Detail).Html);
 			Shown.ClickLink ("HEALTHBOARDS");
-			Assert.Contains ("src=\"NHS_Map.png\" /><p>Northshire Health Board and Eastvale Health Board.</p>", Shown.Html (Shown.Detail));
+			Assert.Contains ("src=\"NHS_Map.png\" /><p>Northshire Health Board and Eastvale Health Board.</p>", Shown.Source (Shown.Detail).Html);
 			Shown.ClickLink ("TERMS");
-			Assert.Contains ("<body><p>The guidelines do not replace clinical judgement.</p></body>", Shown.Html (Shown.Detail));
+			Assert.Contains ("<body><p>The guidelines do not replace clinical judgement.</p></body>", Shown.Source (Shown.Detail).Html);
 		}
 
 		[Fact]
@@ -86,13 +85,13 @@ namespace OptometryGuidelines.Tests
 
 			Shown.Click ((Button)sizes [2]);
 
-			Assert.Contains ("href=\"largestStyles.css\"", Shown.Html (Shown.Detail));
+			Assert.Contains ("href=\"largestStyles.css\"", Shown.Source (Shown.Detail).Html);
 			Assert.Same (Application.Current.Resources ["largestFontStyle"], Application.Current.Resources ["dynamicLabelStyle"]);
 			Assert.Equal (2, remeasured);
 
 			Shown.Click ((Button)sizes [0]);
 
-			Assert.Contains ("href=\"styles.css\"", Shown.Html (Shown.Detail));
+			Assert.Contains ("href=\"styles.css\"", Shown.Source (Shown.Detail).Html);
 			Assert.Same (Application.Current.Resources ["regularFontStyle"], Application.Current.Resources ["dynamicLabelStyle"]);
 		}
 	}

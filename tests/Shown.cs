@@ -58,9 +58,9 @@ namespace OptometryGuidelines.Tests
 			Until (() => Detail != page);
 		}
 
-		public static string Html (Page page)
+		public static HtmlWebViewSource Source (Page page)
 		{
-			return ((HtmlWebViewSource)((WebView)((ContentPage)page).Content).Source).Html;
+			return (HtmlWebViewSource)((WebView)((ContentPage)page).Content).Source;
 		}
 
 		public static void Until (Func<bool> condition)
