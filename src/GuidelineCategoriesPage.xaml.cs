@@ -38,8 +38,8 @@ namespace OptometryGuidelines
 				Style = (Style)Application.Current.Resources ["labelStyle"]
 			};
 
-			// The date label set as Header here is replaced by the search button further down, so
-			// it never shows.
+			// The date label set as Header here is replaced further down by a header that holds
+			// it above the search button.
 			var listView = new ListView (ListViewCachingStrategy.RecycleElement) {
 				ItemsSource = categories,
 				HasUnevenRows = true,
@@ -91,7 +91,7 @@ namespace OptometryGuidelines
 				App.MasterDetailPage.IsPresented = false;
 			};
 				
-			listView.Header = searchGuidelinesBtn;
+			listView.Header = new StackLayout { Children = { lastUpdateDateLbl, searchGuidelinesBtn } };
 
 			Title = "Guidelines";
 
@@ -100,8 +100,9 @@ namespace OptometryGuidelines
 			this.Content = listView;
 
 			// Toggling HasUnevenRows makes the list measure its rows again after the text size
-			// changes. The subscription is repeated on each appearance.
-			MessagingCenter.Subscribe<App>(Xamarin.Forms.Application.Current, "ChangeFontSize", (sender)=>{
+			// changes. The subscription is repeated on each appearance, so the last one goes first.
+			MessagingCenter.Unsubscribe<App>(this, "ChangeFontSize");
+			MessagingCenter.Subscribe<App>(this, "ChangeFontSize", (sender)=>{
 				listView.HasUnevenRows = false;
 				listView.HasUnevenRows = true;
 			});

@@ -86,7 +86,8 @@ namespace OptometryGuidelines
             GASCall.Track_App_Page(category.Name);
 			Content = listView;
 
-            MessagingCenter.Subscribe<App>((App)Application.Current, "ChangeFontSize", (App sender) =>
+            MessagingCenter.Unsubscribe<App>(this, "ChangeFontSize");
+            MessagingCenter.Subscribe<App>(this, "ChangeFontSize", (App sender) =>
             {
                 // Toggling forces the list to remeasure rows after the label style changes.
                 listView.HasUnevenRows = false; 

@@ -17,8 +17,8 @@ namespace OptometryGuidelines
 			Title = condition.Name;
 
 			// Reloads the page with the stylesheet for the new size; the sender argument is not
-			// used.
-			MessagingCenter.Subscribe<App> (Xamarin.Forms.Application.Current, "ChangeFontSize", (sender)=>{
+			// used. The page subscribes itself, so the subscription goes once the page is closed.
+			MessagingCenter.Subscribe<App> (this, "ChangeFontSize", (sender)=>{
 				if (App.fontSize == "larger")
 				{
 					populateWebview("largerStyles.css");

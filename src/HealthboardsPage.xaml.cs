@@ -23,8 +23,9 @@ namespace OptometryGuidelines
 		{	
 			base.OnAppearing();
 
-			// The subscription runs again every time the page appears, not once per page instance.
-			MessagingCenter.Subscribe<App> (Xamarin.Forms.Application.Current, "ChangeFontSize", (sender)=>{
+			// The subscription runs again every time the page appears, so the last one goes first.
+			MessagingCenter.Unsubscribe<App> (this, "ChangeFontSize");
+			MessagingCenter.Subscribe<App> (this, "ChangeFontSize", (sender)=>{
 				if (App.fontSize == "larger")
 				{
 					populateWebview("largerStyles.css");

@@ -22,8 +22,9 @@ namespace OptometryGuidelines
 		{
 			base.OnAppearing();
 
-			// Subscribe to changes in the font size
-			MessagingCenter.Subscribe<App>((App)Application.Current, "ChangeFontSize", (sender) =>
+			// Subscribe to changes in the font size, once: the last appearance's subscription goes first
+			MessagingCenter.Unsubscribe<App>(this, "ChangeFontSize");
+			MessagingCenter.Subscribe<App>(this, "ChangeFontSize", (sender) =>
 			   {
 
                    if (App.fontSize == "larger")
