@@ -18,19 +18,19 @@ namespace OptometryGuidelines
 
 			GASCall.Track_App_Page("Feedback");
 
-			var vOpenSansFontFamily = "";
+			var fontFamily = "";
 			switch (Device.RuntimePlatform) 
 			{
 			case Device.iOS:
-				vOpenSansFontFamily = "Muli";
+				fontFamily = "Muli";
 				break;
 
 			case Device.Android:
-				vOpenSansFontFamily = "muli-regular.ttf#Muli";
+				fontFamily = "muli-regular.ttf#Muli";
 				break;
 			}
 
-			contactBtn.FontFamily = vOpenSansFontFamily;
+			contactBtn.FontFamily = fontFamily;
 			contactBtn.BackgroundColor = (Color)Application.Current.Resources ["midTurquoise"];
 			contactBtn.BorderColor = Color.White;
 			contactBtn.TextColor = Color.White;
@@ -97,8 +97,7 @@ namespace OptometryGuidelines
 			var response = await Task.Run( ()=> 
 				{	
 					ApiClient apiClient = new ApiClient();
-					var vResult = apiClient.SendEmail (firstNameTxt.Text, lastNameTxt.Text, emailTxt.Text, messageTxt.Text);
-					return vResult;
+					return apiClient.SendEmail (firstNameTxt.Text, lastNameTxt.Text, emailTxt.Text, messageTxt.Text);
 				});
 			
 			activityIndicator.IsRunning = false;
