@@ -26,7 +26,7 @@ namespace OptometryGuidelines {
 			 
 			// The three buttons are reached by index below, so their order must match regular,
 			// larger, largest.
-			var headerSpacing = new StackLayout {
+			var fontSizeButtons = new StackLayout {
 				Orientation = StackOrientation.Horizontal,
 				Padding = new Thickness(20,20,20,0),
 				Margin = 0,
@@ -56,7 +56,7 @@ namespace OptometryGuidelines {
 			};
 
 			// EndAndExpand pushes this footer to the bottom of the menu.
-			var links1 = new StackLayout {
+			var footer = new StackLayout {
 				VerticalOptions = LayoutOptions.EndAndExpand,
 				Orientation = StackOrientation.Horizontal,
 				Padding = new Thickness (20, 10, 20, 10),
@@ -83,25 +83,25 @@ namespace OptometryGuidelines {
 				BackgroundColor = (Color)Application.Current.Resources ["midTurquoise"],
 				Children = {
 					links,
-					headerSpacing,
-					links1
+					fontSizeButtons,
+					footer
 				}
 			};
 
-			((Button)headerSpacing.Children [0]).Clicked += delegate {
+			((Button)fontSizeButtons.Children [0]).Clicked += delegate {
 				App.fontSize = "regular";
 				Application.Current.Resources ["dynamicLabelStyle"] = Application.Current.Resources ["regularFontStyle"];
 				// Sent with no argument, so only subscribers registered for App alone receive it.
 				MessagingCenter.Send<App> ((App)Application.Current, "ChangeFontSize");
 			};
 
-			((Button)headerSpacing.Children [1]).Clicked += delegate {
+			((Button)fontSizeButtons.Children [1]).Clicked += delegate {
 				App.fontSize = "larger";
 				Application.Current.Resources ["dynamicLabelStyle"] = Application.Current.Resources ["largerFontStyle"];
 				MessagingCenter.Send<App> ((App)Application.Current, "ChangeFontSize");
 			};
 
-			((Button)headerSpacing.Children [2]).Clicked += delegate {
+			((Button)fontSizeButtons.Children [2]).Clicked += delegate {
 				App.fontSize = "largest";
 				Application.Current.Resources ["dynamicLabelStyle"] = Application.Current.Resources ["largestFontStyle"];
 				MessagingCenter.Send<App> ((App)Application.Current, "ChangeFontSize");
