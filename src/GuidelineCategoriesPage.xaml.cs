@@ -22,13 +22,13 @@ namespace OptometryGuidelines
 			// Categories load first; the latest-date task is then read through Result, which
 			// blocks this thread until it completes.
 			List<OptometryGuidelines.Models.Category> categories = await App.Database.GetItemsAsync ();
-			Task<OptometryGuidelines.Models.Condition> GetLatestUpdateDateTask = App.Database.GetLatestUpdateDate ();
+			Task<OptometryGuidelines.Models.Condition> latestUpdateDateTask = App.Database.GetLatestUpdateDate ();
 
 			try {
 				// A null result or unparsable date ends up in the catch and leaves the label
 				// without a date.
-				var token = DateTimeOffset.Parse (GetLatestUpdateDateTask.Result.UpdateDate);
-				this.lastUpdateDate = token.ToString ("H:mm dd/MM/yyy");
+				var updateDate = DateTimeOffset.Parse (latestUpdateDateTask.Result.UpdateDate);
+				this.lastUpdateDate = updateDate.ToString ("H:mm dd/MM/yyy");
 			} catch (Exception e) {
 				// Cannot parse    
 			}

@@ -37,10 +37,10 @@ namespace OptometryGuidelines
 			try {
 				// When the date cannot be parsed, lastUpdateDate stays null and the header shows
 				// an empty date.
-				var token = DateTimeOffset.Parse (condition.UpdateDate);
+				var updateDate = DateTimeOffset.Parse (condition.UpdateDate);
 				// For example, 14:05 on 3 March gives "14:05 03/03/" followed by the year as
 				// formatted by the "yyy" specifier.
-				this.lastUpdateDate = token.ToString ("H:mm dd/MM/yyy");
+				this.lastUpdateDate = updateDate.ToString ("H:mm dd/MM/yyy");
 			} catch (Exception e) {
 				// Cannot parse    
 			}
