@@ -18,7 +18,7 @@ namespace OptometryGuidelines
 
 			nameLabel.SetBinding(Label.TextProperty, new Binding("Name", converter: new UppercaseValueConverter()));
 
-			var arrow = new Image()
+			var circle = new Image()
 			{
 				Source = "ic_circle.png"
 			};
@@ -30,7 +30,7 @@ namespace OptometryGuidelines
 				Spacing = 2,
 				Children =
 				{
-					arrow,
+					circle,
 					nameLabel
 
 				}
